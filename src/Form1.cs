@@ -119,7 +119,7 @@ namespace sokurep2
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager( typeof( Form1 ) );
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( Form1 ) );
 			this.textBox1 = new System.Windows.Forms.TextBox();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.label_chara1 = new System.Windows.Forms.Label();
