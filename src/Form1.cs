@@ -618,9 +618,7 @@ namespace sokurep2
 		{
 			FileInfo fi = new FileInfo( filepath );
 			
-			// The file is opened for reading and writing, so opening it needs write access even
-			// though this method only reads.
-			FileStream fs = new FileStream( filepath, FileMode.Open, FileAccess.ReadWrite );
+			FileStream fs = new FileStream( filepath, FileMode.Open, FileAccess.Read );
 			BinaryReader br = new BinaryReader( fs );
 			
 			string ext = Path.GetExtension( filepath );
@@ -800,7 +798,7 @@ namespace sokurep2
 			if( e.Data.GetDataPresent( DataFormats.FileDrop ) ) {
 				//フォームに張り付いているコントロールの初期化
 				textBox1.Text = "";
-				// The boxes are cleared only on the drop path. repana appends its error messages
+				// The boxes are cleared here and in button1_Click. repana appends its error messages
 				// with +=, so several dropped files collect their messages together.
 				textBox2.Text = "";
 				// Refresh repaints the cleared boxes before the files are parsed.
@@ -866,6 +864,7 @@ namespace sokurep2
 							string lastselect = splitstr[1];
 							lastselect.Replace( "\r\n", "" );
 							openFileDialog1.InitialDirectory = lastselect;
+							REPDIR = lastselect;
 						}
 					}
 				}
@@ -1572,8 +1571,8 @@ namespace sokurep2
 			int myFormWidth, myFormHeight;
 			Exception ex = null;
 			
-			// The settings file is rewritten in full each time. RepDir_Last is written only if a
-			// replay was opened this session, so an earlier saved directory is otherwise dropped.
+			// The settings file is rewritten in full each time. RepDir_Last is the folder of the
+			// last replay opened this session, or else the one read from the file at start.
 			string tempfile = Application.StartupPath+"\\"+INIFILENAME;
 			
 			try {
@@ -1662,9 +1661,11 @@ namespace sokurep2
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			// A cancelled dialog leaves the current replay shown. Unlike dropping, the deck boxes
-			// are not cleared first.
+			// A cancelled dialog leaves the current replay shown. As when dropping, the deck boxes
+			// are cleared first.
 			if( DialogResult.OK == openFileDialog1.ShowDialog() ) {
+				textBox1.Text = "";
+				textBox2.Text = "";
 				repana_before( openFileDialog1.FileName );
 			}
 		}

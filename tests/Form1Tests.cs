@@ -121,7 +121,10 @@ public class Form1Tests : IDisposable
 	{
 		Form1 form = Open();
 		string path = Write( Replay() );
-		Call( form, "repana_before", path );
+		// Held open for reading, as another program would hold it: the replay is still read.
+		using( new FileStream( path, FileMode.Open, FileAccess.Read, FileShare.Read ) ) {
+			Call( form, "repana_before", path );
+		}
 		Assert.Equal( path, Get<TextBox>( form, "textBox_path" ).Text );
 		AssertShown( form );
 	}
@@ -206,9 +209,9 @@ public class Form1Tests : IDisposable
 		Assert.True( next.TopMost );
 		Assert.True( Get<CheckBox>( next, "checkBox_topmost" ).Checked );
 		Assert.Equal( dir, Get<OpenFileDialog>( next, "openFileDialog1" ).InitialDirectory );
-		// No replay was opened this time, so the folder is not written again.
+		// No replay was opened this time, so the folder read at start is written again.
 		next.Close();
-		Assert.Equal( new[] { "FormWidth=500", "FormHeight=400", "DeckDispType=1", "FormMaximized=0", "TopMost=1" }, File.ReadAllLines( ini ) );
+		Assert.Equal( new[] { "FormWidth=500", "FormHeight=400", "DeckDispType=1", "FormMaximized=0", "TopMost=1", "RepDir_Last=" + dir }, File.ReadAllLines( ini ) );
 	}
 
 	[Fact]
