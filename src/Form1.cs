@@ -620,157 +620,160 @@ namespace sokurep2
 			
 			FileStream fs = new FileStream( filepath, FileMode.Open, FileAccess.Read );
 			BinaryReader br = new BinaryReader( fs );
+			try {
 			
-			string ext = Path.GetExtension( filepath );
+				string ext = Path.GetExtension( filepath );
 			
-			// Every fixed read below ends at or before offset 114, so anything shorter than 124
-			// bytes is rejected before the extension is even checked.
-			if( fi.Length < 124 ) {
-				textBox1.Text += "※ファイルサイズが小さいので読み込めません";
-				fs.Close();
-				return;
-			} else if( ext != ".rep" ) {
-				textBox1.Text += "※ファイルの拡張子が.repではないので読み込みませんでした";
-				fs.Close();
-				return;
-			}
-			
-			DECK1P.Clear();
-			DECK2P.Clear();
-			
-			//バージョン
-			fs.Seek( 0, SeekOrigin.Begin );			
-			// The first two bytes are the game version. Values below 200 mark the older game, and
-			// that choice decides which system-card names refreshdeck uses.
-			short verid = br.ReadInt16();
-			SWRFLAG = false;
-			if( verid < 200 ) {
-				SWRFLAG = true;
-			}
-			string vertext;
-			if( VERID2NAME.ContainsKey( verid ) ) {
-				vertext = VERID2NAME[verid];
-			} else {
-				// An unknown version still shows its raw number, with a guess at the game taken
-				// from the same below-200 rule.
-				vertext = (verid < 200) ? "不明。緋？(" + verid + ")" : "不明。非？(" + verid + ")";
-			}
-			label_ver.Text = vertext;
-
-			//ゲームモード
-			fs.Seek( 8, SeekOrigin.Begin );
-			sbyte modeid = br.ReadSByte();
-			// Unlike stage and BGM, the mode lookup has no fallback, so a mode byte outside 0 to 6
-			// throws here.
-			label_mode.Text = MODEID2NAME[modeid];
-			
-			//キャラ
-			fs.Seek( 14, SeekOrigin.Begin );
-			sbyte charaid1 = br.ReadSByte();
-			CHARAID1 = charaid1;
-			label_chara1.Text = CHARAID2NAME[charaid1];
-			sbyte charaidcol1 = br.ReadSByte();
-			if( charaidcol1 != 0 ) {
-				label_chara1.Text += "("+"色"+(charaidcol1+1)+")";
-			}
-			
-			//デッキ解析
-			fs.Seek( 20, SeekOrigin.Begin );
-			uint count = 20;
-			do {
-				short cardid = br.ReadInt16();
-				if( DECK1P.ContainsKey( cardid ) ) {
-					DECK1P[cardid] = DECK1P[cardid]+1;
-				} else {
-					DECK1P.Add( cardid, 1 );
+				// Every fixed read below ends at or before offset 114, so anything shorter than 124
+				// bytes is rejected before the extension is even checked.
+				if( fi.Length < 124 ) {
+					textBox1.Text += "※ファイルサイズが小さいので読み込めません";
+					fs.Close();
+					return;
+				} else if( ext != ".rep" ) {
+					textBox1.Text += "※ファイルの拡張子が.repではないので読み込みませんでした";
+					fs.Close();
+					return;
 				}
-				count -= 1;
-			} while( 0 < count );
+			
+				DECK1P.Clear();
+				DECK2P.Clear();
+			
+				//バージョン
+				fs.Seek( 0, SeekOrigin.Begin );			
+				// The first two bytes are the game version. Values below 200 mark the older game, and
+				// that choice decides which system-card names refreshdeck uses.
+				short verid = br.ReadInt16();
+				SWRFLAG = false;
+				if( verid < 200 ) {
+					SWRFLAG = true;
+				}
+				string vertext;
+				if( VERID2NAME.ContainsKey( verid ) ) {
+					vertext = VERID2NAME[verid];
+				} else {
+					// An unknown version still shows its raw number, with a guess at the game taken
+					// from the same below-200 rule.
+					vertext = (verid < 200) ? "不明。緋？(" + verid + ")" : "不明。非？(" + verid + ")";
+				}
+				label_ver.Text = vertext;
 
-			//キャラ情報のままストーリーモードならここで終了
-			if( modeid == 0 ) {//ストーリーモード
+				//ゲームモード
+				fs.Seek( 8, SeekOrigin.Begin );
+				sbyte modeid = br.ReadSByte();
+				// Unlike stage and BGM, the mode lookup has no fallback, so a mode byte outside 0 to 6
+				// throws here.
+				label_mode.Text = MODEID2NAME[modeid];
+			
+				//キャラ
+				fs.Seek( 14, SeekOrigin.Begin );
+				sbyte charaid1 = br.ReadSByte();
+				CHARAID1 = charaid1;
+				label_chara1.Text = CHARAID2NAME[charaid1];
+				sbyte charaidcol1 = br.ReadSByte();
+				if( charaidcol1 != 0 ) {
+					label_chara1.Text += "("+"色"+(charaidcol1+1)+")";
+				}
+			
+				//デッキ解析
+				fs.Seek( 20, SeekOrigin.Begin );
+				uint count = 20;
+				do {
+					short cardid = br.ReadInt16();
+					if( DECK1P.ContainsKey( cardid ) ) {
+						DECK1P[cardid] = DECK1P[cardid]+1;
+					} else {
+						DECK1P.Add( cardid, 1 );
+					}
+					count -= 1;
+				} while( 0 < count );
+
+				//キャラ情報のままストーリーモードならここで終了
+				if( modeid == 0 ) {//ストーリーモード
+					refreshdeck();
+					textBox2.Text += "※ストーリーモードのリプレイでは相手デッキ、時間、ステージなどの取得には対応していません。";
+					fs.Close();
+					return;
+				}
+
+				//2P側
+				fs.Seek( 63, SeekOrigin.Begin );
+				sbyte charaid2 = br.ReadSByte();
+				CHARAID2 = charaid2;
+				label_chara2.Text = CHARAID2NAME[charaid2];
+				sbyte charaidcol2 = br.ReadSByte();
+				if( charaidcol2 != 0 ) {
+					label_chara2.Text += "("+"色"+(charaidcol2+1)+")";
+				}
+
+				//デッキ解析
+				fs.Seek( 69, SeekOrigin.Begin );
+				count = 20;
+				do {
+					short cardid = br.ReadInt16();
+					if( DECK2P.ContainsKey( cardid ) ) {
+						DECK2P[cardid] = DECK2P[cardid]+1;
+					} else {
+						DECK2P.Add( cardid, 1 );
+					}
+					count -= 1;
+				} while( 0 < count );
+			
+				// Both decks and both character ids must be set before this call, because refreshdeck
+				// reads CHARAID1 and CHARAID2 when naming cards.
 				refreshdeck();
-				textBox2.Text += "※ストーリーモードのリプレイでは相手デッキ、時間、ステージなどの取得には対応していません。";
-				fs.Close();
-				return;
-			}
 
-			//2P側
-			fs.Seek( 63, SeekOrigin.Begin );
-			sbyte charaid2 = br.ReadSByte();
-			CHARAID2 = charaid2;
-			label_chara2.Text = CHARAID2NAME[charaid2];
-			sbyte charaidcol2 = br.ReadSByte();
-			if( charaidcol2 != 0 ) {
-				label_chara2.Text += "("+"色"+(charaidcol2+1)+")";
-			}
-
-			//デッキ解析
-			fs.Seek( 69, SeekOrigin.Begin );
-			count = 20;
-			do {
-				short cardid = br.ReadInt16();
-				if( DECK2P.ContainsKey( cardid ) ) {
-					DECK2P[cardid] = DECK2P[cardid]+1;
+				//ステージ
+				fs.Seek( 113, SeekOrigin.Begin );
+				byte stageid = br.ReadByte();
+				string stageid_text;
+				if( STAGEID2NAME.ContainsKey( stageid ) ) {
+					stageid_text = STAGEID2NAME[stageid];
 				} else {
-					DECK2P.Add( cardid, 1 );
+					stageid_text = "不明(id:"+stageid+")";
 				}
-				count -= 1;
-			} while( 0 < count );
+				label_stage.Text = stageid_text;
 			
-			// Both decks and both character ids must be set before this call, because refreshdeck
-			// reads CHARAID1 and CHARAID2 when naming cards.
-			refreshdeck();
+				//BGM
+				fs.Seek( 114, SeekOrigin.Begin );
+				byte bgmid = br.ReadByte();
+				string bgmid_text;
+				if( BGMID2NAME.ContainsKey( bgmid ) ) {
+					bgmid_text = BGMID2NAME[bgmid];
+				} else {
+					bgmid_text = "不明(id:"+bgmid+")";
+				}
+				label_bgm.Text = bgmid_text;
 
-			//ステージ
-			fs.Seek( 113, SeekOrigin.Begin );
-			byte stageid = br.ReadByte();
-			string stageid_text;
-			if( STAGEID2NAME.ContainsKey( stageid ) ) {
-				stageid_text = STAGEID2NAME[stageid];
-			} else {
-				stageid_text = "不明(id:"+stageid+")";
-			}
-			label_stage.Text = stageid_text;
+				//テキストデータ部のバイト数を出してみる
+				double kozu_jigenmae = Convert.ToDouble( fi.Length - 121 );
+				int kozu;
+				if( modeid == 2 ) {
+					kozu = Convert.ToInt32( kozu_jigenmae * 0.5 );
+				} else {
+					kozu = Convert.ToInt32( kozu_jigenmae * 0.25 );
+				}
 			
-			//BGM
-			fs.Seek( 114, SeekOrigin.Begin );
-			byte bgmid = br.ReadByte();
-			string bgmid_text;
-			if( BGMID2NAME.ContainsKey( bgmid ) ) {
-				bgmid_text = BGMID2NAME[bgmid];
-			} else {
-				bgmid_text = "不明(id:"+bgmid+")";
-			}
-			label_bgm.Text = bgmid_text;
+				double b = Convert.ToDouble( kozu );
 
-			//テキストデータ部のバイト数を出してみる
-			double kozu_jigenmae = Convert.ToDouble( fi.Length - 121 );
-			int kozu;
-			if( modeid == 2 ) {
-				kozu = Convert.ToInt32( kozu_jigenmae * 0.5 );
-			} else {
-				kozu = Convert.ToInt32( kozu_jigenmae * 0.25 );
-			}
+				//テキストフォームの個数をフレーム＝秒数に変換
+				int sec_mono = Convert.ToInt32( b/60 );
+				// 900 seconds gives 15 minutes and 0 seconds. Minutes are shown only when at least one
+				// full minute is counted, so short matches show seconds alone.
+				int min = (int)sec_mono/60;
+				int bm = min;
+				int bfs = sec_mono - (min*60);
+				label_time.Text = "";
+				//分
+				if( 0 < bm ) {
+					label_time.Text += bm+"分";
+				}
+				//秒
+				label_time.Text += bfs+"秒";
 			
-			double b = Convert.ToDouble( kozu );
-
-			//テキストフォームの個数をフレーム＝秒数に変換
-			int sec_mono = Convert.ToInt32( b/60 );
-			// 900 seconds gives 15 minutes and 0 seconds. Minutes are shown only when at least one
-			// full minute is counted, so short matches show seconds alone.
-			int min = (int)sec_mono/60;
-			int bm = min;
-			int bfs = sec_mono - (min*60);
-			label_time.Text = "";
-			//分
-			if( 0 < bm ) {
-				label_time.Text += bm+"分";
+			} finally {
+				fs.Close();
 			}
-			//秒
-			label_time.Text += bfs+"秒";
-			
-			fs.Close();
 		}
 
 		//ドラッグがフォームに入ったときに起動
