@@ -691,6 +691,11 @@ namespace sokurep2
 				//キャラ情報のままストーリーモードならここで終了
 				if( modeid == 0 ) {//ストーリーモード
 					refreshdeck();
+					//前のリプレイの2P側、ステージ、BGM、時間の表示を消す
+					label_chara2.Text = "   ";
+					label_stage.Text = "   ";
+					label_bgm.Text = "   ";
+					label_time.Text = "   ";
 					textBox2.Text += "※ストーリーモードのリプレイでは相手デッキ、時間、ステージなどの取得には対応していません。";
 					fs.Close();
 					return;
