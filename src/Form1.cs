@@ -843,13 +843,14 @@ namespace sokurep2
 			//設定ファイル読み込み
 			try {
 				// The settings file is read as UTF-8 from the application folder, one key=value
-				// per line. Lines without '=' are skipped, and keys must match exactly.
+				// per line. Lines without '=' are skipped, and spaces in a key are dropped before it is
+				// matched.
 				sr = new StreamReader( apppath+"\\"+INIFILENAME, System.Text.Encoding.GetEncoding( "UTF-8" ) );
 				while( (linestr = sr.ReadLine()) != null ) {
 					if( linestr.IndexOf( "=" ) > -1 ) {
 						char[] spl = new char[1]{'='};
 						splitstr = linestr.Split( spl );
-						splitstr[0].Replace( " ", "" );
+						splitstr[0] = splitstr[0].Replace( " ", "" );
 						
 						if( splitstr[0] == "FormWidth" ) {
 							// Any parse failure, like a missing file, jumps to the catch. Settings
