@@ -879,6 +879,8 @@ namespace sokurep2
 				}
 				sr.Close();
 			} catch( System.Exception ) {
+				//読み込みの途中で失敗したときもファイルを閉じる
+				if( sr != null ) sr.Close();
 				MessageBox.Show( INIFILENAME+"が開けません", "エラー" );
 			}
 			
