@@ -1577,17 +1577,14 @@ namespace sokurep2
 		{
 			//設定ファイルへのファイル書き込み(フォームの大きさと簡単なモード設定を記録しておく)
 			StreamWriter sw = null;
-			int cnv_ib;
-			int cnv_i;
 			int myFormWidth, myFormHeight;
-			Exception ex = null;
 			
 			// The settings file is rewritten in full each time. RepDir_Last is the folder of the
 			// last replay opened this session, or else the one read from the file at start.
-			string tempfile = Application.StartupPath+"\\"+INIFILENAME;
+			string inipath = Application.StartupPath+"\\"+INIFILENAME;
 			
 			try {
-				sw = new StreamWriter( tempfile, false, System.Text.Encoding.GetEncoding( "UTF-8" ) );
+				sw = new StreamWriter( inipath, false, System.Text.Encoding.GetEncoding( "UTF-8" ) );
 
 				//通常状態の大きさを取得する
 				myFormWidth = Size.Width;
@@ -1605,24 +1602,19 @@ namespace sokurep2
 					myFormHeight = 100;
 				}
 
-				cnv_ib = myFormWidth;
-				sw.WriteLine( "FormWidth="+cnv_ib );//幅
-				cnv_i = myFormHeight;
-				sw.WriteLine( "FormHeight="+cnv_i );//高さ
-				int cnv_ie = 0;
+				sw.WriteLine( "FormWidth="+myFormWidth );//幅
+				sw.WriteLine( "FormHeight="+myFormHeight );//高さ
+				int decktype = 0;
 				// 1 means one line per card. It is read back by the DeckDispType branch in
 				// Form1_Load.
-				if( radio_deck_20line.Checked ) cnv_ie = 1;
-				cnv_i = cnv_ie;
-				sw.WriteLine( "DeckDispType="+cnv_i );//デッキ表示形式のボタンの状態
-				int cnv_if = 0;
-				if( WindowState == FormWindowState.Maximized ) cnv_if = 1;
-				cnv_i = cnv_if;
-				sw.WriteLine( "FormMaximized="+cnv_i );//最大化状態だったかどうか
-				int cnv_iff = 0;
-				if( this.TopMost == true ) cnv_iff = 1;
-				cnv_i = cnv_iff;
-				sw.WriteLine( "TopMost="+cnv_i );//「常に最前面表示」の状態
+				if( radio_deck_20line.Checked ) decktype = 1;
+				sw.WriteLine( "DeckDispType="+decktype );//デッキ表示形式のボタンの状態
+				int maximized = 0;
+				if( WindowState == FormWindowState.Maximized ) maximized = 1;
+				sw.WriteLine( "FormMaximized="+maximized );//最大化状態だったかどうか
+				int topmost = 0;
+				if( this.TopMost == true ) topmost = 1;
+				sw.WriteLine( "TopMost="+topmost );//「常に最前面表示」の状態
 				if( 0 < REPDIR.Length ) {
 					sw.WriteLine( "RepDir_Last="+REPDIR );//最後に選んでいたディレクトリ
 				}
@@ -1630,8 +1622,7 @@ namespace sokurep2
 				sw.Close();
 			} catch( Exception exc ) {
 				// Failure to save only shows a message; closing goes ahead either way.
-				ex = exc;
-				MessageBox.Show( INIFILENAME+"に書き込めなかったのでそのまま終了します。iniファイルはフォームの位置、サイズや設定の状態を記録してあるだけなので書き込めなくてもあまり問題はないです" + ex.ToString(), "エラー" );
+				MessageBox.Show( INIFILENAME+"に書き込めなかったのでそのまま終了します。iniファイルはフォームの位置、サイズや設定の状態を記録してあるだけなので書き込めなくてもあまり問題はないです" + exc.ToString(), "エラー" );
 			}
 		}
 
