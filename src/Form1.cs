@@ -751,30 +751,27 @@ namespace sokurep2
 				label_bgm.Text = bgmid_text;
 
 				//テキストデータ部のバイト数を出してみる
-				double kozu_jigenmae = Convert.ToDouble( fi.Length - 121 );
-				int kozu;
+				double textbytes = Convert.ToDouble( fi.Length - 121 );
+				int frames;
 				if( modeid == 2 ) {
-					kozu = Convert.ToInt32( kozu_jigenmae * 0.5 );
+					frames = Convert.ToInt32( textbytes * 0.5 );
 				} else {
-					kozu = Convert.ToInt32( kozu_jigenmae * 0.25 );
+					frames = Convert.ToInt32( textbytes * 0.25 );
 				}
-			
-				double b = Convert.ToDouble( kozu );
 
 				//テキストフォームの個数をフレーム＝秒数に変換
-				int sec_mono = Convert.ToInt32( b/60 );
+				int totalsec = Convert.ToInt32( Convert.ToDouble( frames )/60 );
 				// 900 seconds gives 15 minutes and 0 seconds. Minutes are shown only when at least one
 				// full minute is counted, so short matches show seconds alone.
-				int min = (int)sec_mono/60;
-				int bm = min;
-				int bfs = sec_mono - (min*60);
+				int min = totalsec/60;
+				int sec = totalsec - (min*60);
 				label_time.Text = "";
 				//分
-				if( 0 < bm ) {
-					label_time.Text += bm+"分";
+				if( 0 < min ) {
+					label_time.Text += min+"分";
 				}
 				//秒
-				label_time.Text += bfs+"秒";
+				label_time.Text += sec+"秒";
 			
 			} finally {
 				fs.Close();
