@@ -559,8 +559,7 @@ namespace sokurep2
 						textBox1.Text += "\r\n";
 					}
 
-					int cardnum = p_deck1p.Value;
-					textBox1.Text += cardname+"×"+cardnum;
+					textBox1.Text += cardname+"×"+p_deck1p.Value;
 				} else {//1行=カード1枚
 					// In the other style a card is written once per copy, so a full deck gives 20
 					// lines. The count check stops a do-while from writing a line for a zero
@@ -595,8 +594,7 @@ namespace sokurep2
 					} else {
 						textBox2.Text += "\r\n";
 					}
-					int cardnum = p_deck2p.Value;
-					textBox2.Text += cardname+"×"+cardnum;
+					textBox2.Text += cardname+"×"+p_deck2p.Value;
 				} else {
 					if( 0 < p_deck2p.Value ) {
 						i = 0;
