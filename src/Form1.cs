@@ -830,7 +830,6 @@ namespace sokurep2
 			int myForm_width = 0;
 			int myForm_height = 0;
 			StreamReader sr = null;
-			linestr = null; splitstr = null;
 			string apppath = Application.StartupPath;
 
 			REPDIR = "";
@@ -843,8 +842,7 @@ namespace sokurep2
 				sr = new StreamReader( apppath+"\\"+INIFILENAME, System.Text.Encoding.GetEncoding( "UTF-8" ) );
 				while( (linestr = sr.ReadLine()) != null ) {
 					if( linestr.IndexOf( "=" ) > -1 ) {
-						char[] spl = new char[1]{'='};
-						splitstr = linestr.Split( spl );
+						splitstr = linestr.Split( '=' );
 						splitstr[0] = splitstr[0].Replace( " ", "" );
 						
 						if( splitstr[0] == "FormWidth" ) {
@@ -888,8 +886,7 @@ namespace sokurep2
 				myForm_height = Size.Height;
 			}
 
-			Size sss = new Size( myForm_width, myForm_height );
-			Size = sss;
+			Size = new Size( myForm_width, myForm_height );
 
 			toolTip1.SetToolTip(this.checkBox_edit, "キャラの色、ステージ、BGMを変更できます"); 
 
