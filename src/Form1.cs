@@ -1548,9 +1548,9 @@ namespace sokurep2
 		private void Form1_Resize(object sender, System.EventArgs e)
 		{
 			int rw;
-			double h;
-			h = Convert.ToDouble( Size.Width );//プレイヤー側フォーム幅の基準値の計算
-			rw = Convert.ToInt32( h * 0.5 ) - 5;//2で割って小数点を丸める
+			double formwidth;
+			formwidth = Convert.ToDouble( Size.Width );//プレイヤー側フォーム幅の基準値の計算
+			rw = Convert.ToInt32( formwidth * 0.5 ) - 5;//2で割って小数点を丸める
 			
 			if( rw < 1 ) {
 				rw = 1;
