@@ -626,11 +626,9 @@ namespace sokurep2
 				// bytes is rejected before the extension is even checked.
 				if( fi.Length < 124 ) {
 					textBox1.Text += "※ファイルサイズが小さいので読み込めません";
-					fs.Close();
 					return;
 				} else if( ext != ".rep" ) {
 					textBox1.Text += "※ファイルの拡張子が.repではないので読み込みませんでした";
-					fs.Close();
 					return;
 				}
 			
@@ -695,7 +693,6 @@ namespace sokurep2
 					label_bgm.Text = "   ";
 					label_time.Text = "   ";
 					textBox2.Text += "※ストーリーモードのリプレイでは相手デッキ、時間、ステージなどの取得には対応していません。";
-					fs.Close();
 					return;
 				}
 
